@@ -1,0 +1,7 @@
+namespace Providers
+{
+    public interface ISoftDeleteEntity
+    {
+        bool Deleted { get; set; }
+    }
+}

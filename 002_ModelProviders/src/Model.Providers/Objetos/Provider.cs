@@ -1,0 +1,72 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Providers.Objetos
+{
+    public class Provider : ProviderBase, IProvider
+    {
+
+        private CoreEntities entities
+        {
+            get { return new CoreEntities(); }
+        }
+
+        public Objeto Insert(Objeto item)
+        {
+            using (var context = entities)
+            {
+                context.Objetos.Add(item);
+                context.SaveChanges();
+
+                return Get(item.Guid);
+            }
+        }
+
+
+        public Objeto Get(Guid guid)
+        {
+            using (var context = entities)
+            {
+                return context.Objetos.ToList()
+                              .Where(x => x.Guid == guid)
+                              .FirstOrDefault();
+            }
+        }
+
+        public IEnumerable<Objeto> Get()
+        {
+
+            using (var context = entities)
+            {
+                return context.Objetos.ToList();
+            }
+        }
+
+        public Objeto Update(Objeto item)
+        {
+            using (var context = entities)
+            {
+                context.Objetos.Attach(item);
+                context.Entry(item).State = System.Data.EntityState.Modified;
+
+                context.SaveChanges();
+
+                return Get(item.Guid);
+            }
+
+        }
+
+        public void Delete(Guid guid)
+        {
+            using (var context = entities)
+            {
+                var _item = context.Objetos.Find(guid);
+                context.Objetos.Remove(_item);
+                context.SaveChanges();
+            }
+
+        }
+
+    }
+}

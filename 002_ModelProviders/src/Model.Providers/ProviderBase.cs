@@ -1,0 +1,6 @@
+namespace Providers
+{
+    public class ProviderBase : IProviderBase
+    {
+    }
+}
