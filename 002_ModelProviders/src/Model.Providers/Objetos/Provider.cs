@@ -39,7 +39,7 @@ namespace Providers.Objetos
 
             using (var context = entities)
             {
-                return context.Objetos.ToList();
+                return context.Objetos.Where(x => !x.Deleted).ToList();
             }
         }
 
@@ -48,7 +48,7 @@ namespace Providers.Objetos
             using (var context = entities)
             {
                 context.Objetos.Attach(item);
-                context.Entry(item).State = System.Data.EntityState.Modified;
+                context.Entry(item).State = System.Data.Entity.EntityState.Modified;
 
                 context.SaveChanges();
 

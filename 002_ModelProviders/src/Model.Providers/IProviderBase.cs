@@ -1,0 +1,6 @@
+namespace Providers
+{
+    public interface IProviderBase
+    {
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+
+namespace WebMvc.Models
+{
+	public class ObjetoViewModel
+	{
+		public Guid Guid { get; set; }
+		public string Name { get; set; }
+	}
+}
