@@ -1,6 +1,8 @@
-// Stand-in for DevExpress.Web.Mvc (commercial): the grid's settings and PDF export, over iTextSharp.
+// Stand-in for DevExpress.Web.Mvc (commercial): the grid, its settings and HTML, and its PDF export over iTextSharp.
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Web;
 using System.Web.Mvc;
 using System.Web.UI.WebControls;
 using iTextSharp.text;
@@ -39,8 +41,30 @@ namespace DevExpress.Web.Mvc
         }
     }
 
-    public static class GridViewExtension
+    public static class HtmlHelperExtension
     {
+        public static GridViewExtension DevExpress(this HtmlHelper html) => new GridViewExtension();
+    }
+
+    public class GridViewExtension
+    {
+        GridViewSettings settings;
+        object dataObject;
+
+        public GridViewExtension GridView(GridViewSettings settings)
+        {
+            this.settings = settings;
+            return this;
+        }
+
+        public GridViewExtension Bind(object dataObject)
+        {
+            this.dataObject = dataObject;
+            return this;
+        }
+
+        public MvcHtmlString GetHtml() => new MvcHtmlString("<table id=\"" + settings.Name + "\">" + string.Concat(Rows(settings, dataObject).Select(row => "<tr>" + string.Concat(row.Select(cell => "<td>" + HttpUtility.HtmlEncode(cell) + "</td>")) + "</tr>")) + "</table>");
+
         public static ActionResult ExportToPdf(GridViewSettings settings, object dataObject)
         {
             var stream = new MemoryStream();
@@ -48,14 +72,17 @@ namespace DevExpress.Web.Mvc
             var table = new PdfPTable(settings.Columns.Count);
             PdfWriter.GetInstance(document, stream);
             document.Open();
-            settings.Columns.ForEach(column => table.AddCell(column.Caption));
-            foreach (var item in (IEnumerable<object>)dataObject)
-                settings.Columns.ForEach(column => table.AddCell(Value(item, column)));
+            foreach (var row in Rows(settings, dataObject))
+                row.ToList().ForEach(table.AddCell);
             document.Add(table);
             document.Close();
             return new FileContentResult(stream.ToArray(), "application/pdf") { FileDownloadName = settings.Name + ".pdf" };
         }
 
-        public static string Value(object item, GridViewColumn column) => "" + item.GetType().GetProperty(column.FieldName)?.GetValue(item, null);
+        static IEnumerable<IEnumerable<string>> Rows(GridViewSettings settings, object dataObject)
+        {
+            return new[] { settings.Columns.Select(column => column.Caption) }
+                .Concat(((IEnumerable<object>)dataObject).Select(item => settings.Columns.Select(column => "" + item.GetType().GetProperty(column.FieldName)?.GetValue(item, null))));
+        }
     }
 }

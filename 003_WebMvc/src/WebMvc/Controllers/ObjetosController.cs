@@ -120,7 +120,7 @@ namespace WebMvc.Controllers
 
 			gvSettings.Name = "gvObjetos";
 
-			gvSettings.CallbackRouteValues = new { Controller = "Objeto", Action = "ObjetosPartial" };
+			gvSettings.CallbackRouteValues = new { Controller = "Objetos", Action = "ObjetosPartial" };
 
 			gvSettings.ClientSideEvents.EndCallback = "gridColumnSorting";
 
