@@ -79,10 +79,7 @@ namespace DevExpress.Web.Mvc
             return new FileContentResult(stream.ToArray(), "application/pdf") { FileDownloadName = settings.Name + ".pdf" };
         }
 
-        static IEnumerable<IEnumerable<string>> Rows(GridViewSettings settings, object dataObject)
-        {
-            return new[] { settings.Columns.Select(column => column.Caption) }
-                .Concat(((IEnumerable<object>)dataObject).Select(item => settings.Columns.Select(column => "" + item.GetType().GetProperty(column.FieldName)?.GetValue(item, null))));
-        }
+        static IEnumerable<IEnumerable<string>> Rows(GridViewSettings settings, object dataObject) => new[] { settings.Columns.Select(column => column.Caption) }
+            .Concat(((IEnumerable<object>)dataObject).Select(item => settings.Columns.Select(column => "" + item.GetType().GetProperty(column.FieldName)?.GetValue(item, null))));
     }
 }
