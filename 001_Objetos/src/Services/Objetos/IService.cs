@@ -6,10 +6,10 @@ namespace Services.Objetos
 {
     public interface IService
     {
-        Providers.Objetos.Objeto Insert(Providers.Objetos.Objeto item);
-        Providers.Objetos.Objeto Get(Guid guid);
-        IEnumerable<Providers.Objetos.Objeto> Get();
-        Providers.Objetos.Objeto Update(Providers.Objetos.Objeto item);
+        Objeto Insert(Objeto item);
+        Objeto Get(Guid guid);
+        IEnumerable<Objeto> Get();
+        Objeto Update(Objeto item);
         void Delete(Guid guid);
     }
 }

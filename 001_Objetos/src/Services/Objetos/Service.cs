@@ -6,40 +6,40 @@ namespace Services.Objetos
 {
     public class Service : IService
     {
-        private Providers.Objetos.IProvider provider;
+        private IProvider provider;
 
-        public Service(Providers.Objetos.IProvider provider)
+        public Service(IProvider provider)
         {
             this.provider = provider;
         }
 
         #region IService Members
 
-        public Providers.Objetos.Objeto Insert(Providers.Objetos.Objeto item)
+        public Objeto Insert(Objeto item)
         {
             var inserted = provider.Insert(item);
 
             return Get(inserted.Guid);
         }
 
-        public Providers.Objetos.Objeto Get(Guid guid)
+        public Objeto Get(Guid guid)
         {
             return provider.Get(guid);
         }
 
-        public IEnumerable<Providers.Objetos.Objeto> Get()
+        public IEnumerable<Objeto> Get()
         {
             return provider.Get();
         }
 
-        public Providers.Objetos.Objeto Update(Providers.Objetos.Objeto item)
+        public Objeto Update(Objeto item)
         {
             return provider.Update(item);
         }
 
-        public void Delete(Guid item)
+        public void Delete(Guid guid)
         {
-            provider.Delete(item);
+            provider.Delete(guid);
         }
 
         #endregion
