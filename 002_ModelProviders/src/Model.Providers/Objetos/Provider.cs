@@ -61,8 +61,8 @@ namespace Providers.Objetos
         {
             using (var context = entities)
             {
-                var _item = context.Objetos.Find(guid);
-                context.Objetos.Remove(_item);
+                var item = context.Objetos.Find(guid);
+                context.Objetos.Remove(item);
                 context.SaveChanges();
             }
 
