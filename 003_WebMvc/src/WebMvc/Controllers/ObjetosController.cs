@@ -25,8 +25,7 @@ namespace WebMvc.Controllers
 
 		public ViewResult Details(Guid guid)
 		{
-			Providers.Objetos.Objeto objeto = _service.Get(guid);
-			return View(objeto);
+			return View(_service.Get(guid));
 		}
 
 		public ActionResult Create()
