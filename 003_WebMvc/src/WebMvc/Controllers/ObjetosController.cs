@@ -97,10 +97,10 @@ namespace WebMvc.Controllers
 		{
 			return _service
 						.Get()		
-						.Select(Objeto => new ObjetoViewModel 
+						.Select(objeto => new ObjetoViewModel 
 						{
-							Guid = Objeto.Guid,
-							Name = Objeto.Name						
+							Guid = objeto.Guid,
+							Name = objeto.Name						
 						});
 		}
 		#endregion
