@@ -115,7 +115,7 @@ namespace WebMvc.Controllers
 
 		private static GridViewSettings CreateExportGridViewSettings()
 		{
-			GridViewSettings gvSettings = new GridViewSettings() { };
+			GridViewSettings gvSettings = new GridViewSettings();
 
 			gvSettings.Name = "gvObjetos";
 
@@ -128,8 +128,6 @@ namespace WebMvc.Controllers
 			gvSettings.Settings.ShowFilterRow = true;
 
 			gvSettings.Columns.Add("Guid", "Código").Width = System.Web.UI.WebControls.Unit.Percentage(10);
-
-			gvSettings.Settings.ShowFilterRow = true;
 
 			gvSettings.Columns.Add("Name", "Nombre").Width = System.Web.UI.WebControls.Unit.Percentage(10);
 
