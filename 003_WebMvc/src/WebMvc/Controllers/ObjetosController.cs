@@ -129,6 +129,8 @@ namespace WebMvc.Controllers
 
 			gvSettings.Columns.Add("Guid", "Código").Width = System.Web.UI.WebControls.Unit.Percentage(10);
 
+			gvSettings.Settings.ShowFilterRow = true;
+
 			gvSettings.Columns.Add("Name", "Nombre").Width = System.Web.UI.WebControls.Unit.Percentage(10);
 
 			gvSettings.Columns.Add("Details", "Observaciones").Width = System.Web.UI.WebControls.Unit.Percentage(40);
